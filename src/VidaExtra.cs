@@ -150,7 +150,7 @@ public class VidaExtra : MonoBehaviour {
         }
 
         if (x != 5) {
-            x = Random.Range(0, 10);
+            x = Random.Range(0, 10) == 9 ? 9 : 0;
             if (x == 9) {
                 bomba.SetActive(true);
                 tiempoOn = true;
