@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -193,10 +194,12 @@ public static class Escena
     {
         string[] partes = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject objeto = partes.Length > 1 ? GameObject.Find(partes[1]) : null;
-        if (partes.Length >= 3 && partes[0] == "click" && objeto != null)
+        int numero = 0;
+        float segundos = 0;
+        if ((partes.Length == 3 || partes.Length == 4 && int.TryParse(partes[3], out numero)) && partes[0] == "click" && objeto != null)
         {
             Type[] tipos = partes.Length > 3 ? new[] { typeof(int) } : Type.EmptyTypes;
-            object[] argumentos = partes.Length > 3 ? new object[] { int.Parse(partes[3]) } : null;
+            object[] argumentos = partes.Length > 3 ? new object[] { numero } : null;
             MonoBehaviour componente = objeto.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(partes[2], tipos) != null);
             if (componente == null)
             {
@@ -218,9 +221,9 @@ public static class Escena
             objeto.SendMessage("OnMouseDown");
             Engine.Frame();
         }
-        else if (partes.Length == 2 && partes[0] == "wait")
+        else if (partes.Length == 2 && partes[0] == "wait" && float.TryParse(partes[1], NumberStyles.Float, CultureInfo.InvariantCulture, out segundos))
         {
-            Engine.Run(float.Parse(partes[1], System.Globalization.CultureInfo.InvariantCulture));
+            Engine.Run(segundos);
         }
         else
         {
