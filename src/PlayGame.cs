@@ -31,6 +31,6 @@ public class PlayGame : MonoBehaviour
 
     public void BieneDeMenu()
     {
-        infoLevel.text = ":" + PlayerPrefs.GetInt("SaveNivel").ToString();
+        RegresaFinJuego();
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,8 +45,6 @@ public abstract class Juego : IDisposable
 
     /// <summary>Throws, then gives the throw up by tapping the screen.</summary>
     protected static string Fallar() => Hacer("tap LanzaBolas", "tap ToquePanel", "wait 0.3");
-
-    protected static string Texto(string nombre) => GameObject.Find(nombre).GetComponent<Text>().text;
 
     protected static GameObject Nivel(int nivel) => Engine.Scene.SingleOrDefault(o => o.name.StartsWith("Nivel" + nivel + "_"));
 }

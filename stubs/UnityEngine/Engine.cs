@@ -297,7 +297,6 @@ namespace UnityEngine
                     body.transform.position += new Vector3(dx, dy, 0);
                 }
             }
-            colliders = Colliders();
             HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {

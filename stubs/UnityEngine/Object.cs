@@ -24,11 +24,6 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Instantiate(GameObject original)
-        {
-            return Engine.Join(Engine.Copy(original));
-        }
-
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject copy = Engine.Copy(original);
@@ -36,8 +31,6 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             return Engine.Join(copy);
         }
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object

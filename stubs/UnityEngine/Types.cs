@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public struct Vector3 : IEquatable<Vector3>
+    public struct Vector3
     {
         public float x, y, z;
 
@@ -29,7 +29,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
-        public bool Equals(Vector3 other) => this == other;
         public override bool Equals(object other) => other is Vector3 v && this == v;
         public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
@@ -39,7 +38,7 @@ namespace UnityEngine
         {
             Vector3 d = target - current;
             float distance = (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
-            if (distance <= maxDistanceDelta || distance == 0)
+            if (distance <= maxDistanceDelta)
             {
                 return target;
             }
@@ -79,7 +78,6 @@ namespace UnityEngine
         public static Color red => new Color(1, 0, 0, 1);
         public static Color green => new Color(0, 1, 0, 1);
         public static Color white => new Color(1, 1, 1, 1);
-        public override string ToString() => $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})";
     }
 
     public static class Random
