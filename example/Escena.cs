@@ -186,9 +186,10 @@ public static class Escena
     }
 
     /// <summary>
-    /// Runs one line of input: "click OBJECT METHOD [N]" calls a public method on a component of the
-    /// active object OBJECT, as a button would; "tap OBJECT" touches its collider; "wait SECONDS"
-    /// runs the game. A click or tap is followed by one frame.
+    /// Runs one line of input: "click OBJECT METHOD [N|WORD]" calls a public method on a component of
+    /// the active object OBJECT, with the int N or the string WORD if given, as a button would;
+    /// "tap OBJECT" touches its collider; "wait SECONDS" runs the game.
+    /// A click or tap is followed by one frame.
     /// </summary>
     public static void Ejecutar(string linea)
     {
@@ -196,10 +197,11 @@ public static class Escena
         GameObject objeto = partes.Length > 1 ? GameObject.Find(partes[1]) : null;
         int numero = 0;
         float segundos = 0;
-        if ((partes.Length == 3 || partes.Length == 4 && int.TryParse(partes[3], out numero)) && partes[0] == "click" && objeto != null)
+        if ((partes.Length == 3 || partes.Length == 4) && partes[0] == "click" && objeto != null)
         {
-            Type[] tipos = partes.Length > 3 ? new[] { typeof(int) } : Type.EmptyTypes;
-            object[] argumentos = partes.Length > 3 ? new object[] { numero } : null;
+            bool entero = partes.Length > 3 && int.TryParse(partes[3], out numero);
+            Type[] tipos = partes.Length > 3 ? new[] { entero ? typeof(int) : typeof(string) } : Type.EmptyTypes;
+            object[] argumentos = partes.Length > 3 ? new object[] { entero ? numero : partes[3] } : null;
             MonoBehaviour componente = objeto.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(partes[2], tipos) != null);
             if (componente == null)
             {
@@ -227,7 +229,7 @@ public static class Escena
         }
         else
         {
-            Console.WriteLine("not understood (click OBJECT METHOD [N], tap OBJECT, wait SECONDS; OBJECT active): " + linea);
+            Console.WriteLine("not understood (click OBJECT METHOD [N|WORD], tap OBJECT, wait SECONDS; OBJECT active): " + linea);
         }
     }
 

@@ -14,6 +14,8 @@ public class PlayGame : MonoBehaviour
     void Start()
     {
         playGameIns = this;
+        // CheckPointMenu.Start sets SaveNivel back to SaveCheckPoint in this same first frame.
+        infoLevel.text = ":" + PlayerPrefs.GetInt("SaveCheckPoint").ToString();
     }
 
     public void RegresaFinJuego()

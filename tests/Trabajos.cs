@@ -16,9 +16,12 @@ public class Trabajos : Juego
         Assert.Contains("[CanvasPlayGame]", pantalla);
         Assert.DoesNotContain("[CanvasViewGame]", pantalla);
         Assert.Contains("sounds: AudioAndFx (musica1)", pantalla);
+        Assert.Contains("infoLevel: :0", pantalla);
 
-        Cargar(("SaveVidas", 5), ("SaveFx", 1), ("SaveMusica", 1));
-        Assert.Contains("vidasTienda: 5/20", Escena.Pantalla());
+        Cargar(("SaveVidas", 5), ("SaveFx", 1), ("SaveMusica", 1), ("SaveCheckPoint", 10), ("SaveNivel", 0));
+        pantalla = Escena.Pantalla();
+        Assert.Contains("vidasTienda: 5/20", pantalla);
+        Assert.Contains("infoLevel: :10", pantalla);
         Assert.Equal(Color.red, AudioAndFx.audioAndFxIns.imgFx.color);
         Assert.Equal(0, AudioAndFx.audioAndFxIns.musica.volume);
     }
@@ -150,13 +153,19 @@ public class Trabajos : Juego
     public void InterruptoresDeSonidoSeGuardanEntreSesiones()
     {
         Cargar();
-        Hacer("click AudioAndFx AudioFxOnOff", "click AudioAndFx AudioMusicaOnOff", "click AudioAndFx AudioOnOff");
+        Assert.Contains("botonAjusteMenu (boton)", Hacer("click AudioAndFx AudioFx botonAjusteMenu"));
+        Hacer("click AudioAndFx AudioFxOnOff");
+        Assert.DoesNotContain("botonAjusteMenu", Hacer("click AudioAndFx AudioFx botonAjusteMenu"));
+        Hacer("click AudioAndFx AudioOnOff");
         Escena.Cargar();
-        Assert.DoesNotContain("musica", Escena.Pantalla());
+        Assert.Contains("sounds: " + System.Environment.NewLine, Escena.Pantalla());
         Assert.Equal(Color.red, AudioAndFx.audioAndFxIns.imgFx.color);
-        Assert.Equal(Color.red, AudioAndFx.audioAndFxIns.imgMusica.color);
         Assert.Equal(Color.red, AudioAndFx.audioAndFxIns.imgVolumen.color);
         Assert.Equal(0, AudioListener.volume);
+
+        Hacer("click AudioAndFx AudioMusicaOnOff");
+        Escena.Cargar();
+        Assert.Equal(Color.red, AudioAndFx.audioAndFxIns.imgMusica.color);
 
         Hacer("click AudioAndFx AudioOnOff", "click AudioAndFx AudioMusicaOnOff");
         Escena.Cargar();

@@ -29,9 +29,10 @@ namespace UnityEngine
         /// <summary>Objects of the scene, in the order they joined it.</summary>
         public static IReadOnlyList<GameObject> Scene => scene;
 
-        /// <summary>Empties the scene, so that a new one can be loaded.</summary>
+        /// <summary>Empties the scene and unmutes, as a new run of the game, so that a new scene can be loaded.</summary>
         public static void Reset()
         {
+            AudioListener.volume = 1;
             scene.Clear();
             destroyed.Clear();
             sounds.Clear();
@@ -68,6 +69,7 @@ namespace UnityEngine
         public static void Frame()
         {
             time += Time.deltaTime;
+            int noted = sounds.Count;
             List<MonoBehaviour> behaviours = scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour behaviour in behaviours)
             {
@@ -103,6 +105,11 @@ namespace UnityEngine
             }
             destroyed.Clear();
             routines.RemoveAll(r => r.owner.gameObject.removed);
+            if (AudioListener.volume == 0)
+            {
+                // Sound is mixed at the frame's end, so what this frame started while muted by then is never heard.
+                sounds.RemoveRange(noted, sounds.Count - noted);
+            }
         }
 
         static bool Live(MonoBehaviour behaviour)
