@@ -195,13 +195,11 @@ public static class Escena
     {
         string[] partes = linea.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject objeto = partes.Length > 1 ? GameObject.Find(partes[1]) : null;
-        int numero = 0;
         float segundos = 0;
         if ((partes.Length == 3 || partes.Length == 4) && partes[0] == "click" && objeto != null)
         {
-            bool entero = partes.Length > 3 && int.TryParse(partes[3], out numero);
-            Type[] tipos = partes.Length > 3 ? new[] { entero ? typeof(int) : typeof(string) } : Type.EmptyTypes;
-            object[] argumentos = partes.Length > 3 ? new object[] { entero ? numero : partes[3] } : null;
+            object[] argumentos = partes.Skip(3).Select(p => int.TryParse(p, out int n) ? n : (object)p).ToArray();
+            Type[] tipos = Type.GetTypeArray(argumentos);
             MonoBehaviour componente = objeto.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(partes[2], tipos) != null);
             if (componente == null)
             {
