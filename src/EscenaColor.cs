@@ -63,7 +63,7 @@ public class EscenaColor : MonoBehaviour
         FondoMedio();
 
         // Background loops over indices 0 to 3; floor, barrel and bar loop within 4 to 9,
-        // restarting at 4, 5 and 6, so they keep their offsets.
+        // each restarting at 4, so they keep their offsets.
         colorSuelo += 1;
         colorBarril += 1;
         colorBarra += 1;
@@ -84,13 +84,13 @@ public class EscenaColor : MonoBehaviour
 
         if (colorBarril > 9)
         {
-            colorBarril = 5;
+            colorBarril = 4;
         }
         barril.color = fondoColor[colorBarril];
 
         if (colorBarra > 9)
         {
-            colorBarra = 6;
+            colorBarra = 4;
         }
         barras.color = fondoColor[colorBarra];
 

@@ -215,6 +215,9 @@ public class VistaJuego : MonoBehaviour {
             nivel = vistaJuegoIns.nivel;
         }
         texNivel.text = nivel.ToString();
+        // The next checkpoint follows the level continued from, as SumarNivel and SelecCheckPoint
+        // keep them; the run before may have left checkPor at another block.
+        checkPor = nivel / 10 + 1;
         bomba = PlayerPrefs.GetInt("SaveBombas");
         texBomba.text = bomba.ToString();
         AnimcionCorazon();

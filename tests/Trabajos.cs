@@ -113,6 +113,8 @@ public class Trabajos : Juego
         Assert.Contains("texNivel: 10", pantalla);
         Assert.Contains("texVida: 1", pantalla);
         Assert.NotNull(Nivel(10));
+        // Play started the run at checkPor 1; the next checkpoint is now level 20.
+        Assert.Equal(2, VistaJuego.vistaJuegoIns.checkPor);
     }
 
     [Fact]
