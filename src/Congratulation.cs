@@ -69,7 +69,7 @@ public class Congratulation : MonoBehaviour
         }
         if (numero == 4)
         {
-            DestroyReatardo();
+            DestroyRetardo();
         }
     }
 
@@ -78,12 +78,12 @@ public class Congratulation : MonoBehaviour
         particula[numero].gameObject.SetActive(true);
     }
 
-    private void DestroyReatardo()
+    private void DestroyRetardo()
     {
-        StartCoroutine(RatardoDestroy());
+        StartCoroutine(RetardoDestroy());
     }
 
-    IEnumerator RatardoDestroy()
+    IEnumerator RetardoDestroy()
     {
         yield return new WaitForSeconds(3.0f);
         GameManager.gameManagerInstancia.GameOvers();

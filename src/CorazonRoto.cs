@@ -13,7 +13,7 @@ public class CorazonRoto : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(ReatardoExplosion());
+        StartCoroutine(RetardoExplosion());
     }
 
     void Update()
@@ -21,7 +21,7 @@ public class CorazonRoto : MonoBehaviour
         
     }
 
-    IEnumerator ReatardoExplosion()
+    IEnumerator RetardoExplosion()
     {
         yield return new WaitForSeconds(0.3f);
         if (PlayerPrefs.GetInt("SaveFx") == 0)

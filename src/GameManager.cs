@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
             canvasGameOver.enabled = true;            
             canvasVistaJuego.enabled = false;
             GameOver.gameOverIns.fondoCollider.enabled = true;
-            GameOver.gameOverIns.ActulaizaTexto();
+            GameOver.gameOverIns.ActualizaTexto();
             Animaciones.animacionesIns.GameOverOn();
             menuInicio.enabled = false;
             // GetInt gives 0 for a missing key, so this sound plays until SaveFx holds a non-zero

@@ -22,7 +22,7 @@ public class GameOver : MonoBehaviour {
         // Start.
         gameOverIns = this;
     }
-    public void ActulaizaTexto()
+    public void ActualizaTexto()
     {
         texLevel.text = VistaJuego.vistaJuegoIns.nivel.ToString();
         texEstrella.text = PlayerPrefs.GetInt("SaveEstrellaTotal").ToString();

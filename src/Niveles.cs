@@ -7,13 +7,13 @@ public class Niveles : MonoBehaviour
 {
     public GameObject[] niveles;
     public Congratulation congratulation;
-    public static Niveles nivelseIns;
+    public static Niveles nivelesIns;
     private GameObject nivelActual;
     private int construidos;
 
     void Start()
     {
-        nivelseIns = this;
+        nivelesIns = this;
     }
 
     public void SelecNivelDeBotonPlay()

@@ -47,7 +47,7 @@ public class PuenteBotones : MonoBehaviour
                 print("BotonContinuar1");
                 // The continue path selects the level before the delayed StartGame in
                 // RetardoViewGame.
-                Niveles.nivelseIns.SelecNivelDeBotonPlay();
+                Niveles.nivelesIns.SelecNivelDeBotonPlay();
                 StartCoroutine(RetardoViewGame());
                 VistaJuego.vistaJuegoIns.ContinuarInicio();
                 fondoPlay.SetInteger("fondo", 2);
@@ -57,7 +57,7 @@ public class PuenteBotones : MonoBehaviour
             {
                 print("BotonContinuar2");
                 VistaJuego.vistaJuegoIns.InicioJuego();
-                Niveles.nivelseIns.SelecNivelDeBotonPlay();
+                Niveles.nivelesIns.SelecNivelDeBotonPlay();
                 StartCoroutine(RetardoViewGame());
                 opciones = false;
                 fondoPlay.SetInteger("fondo", 2);

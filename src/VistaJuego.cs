@@ -76,8 +76,8 @@ public class VistaJuego : MonoBehaviour {
         texNivel.text = nivel.ToString();
         texBomba.text = bomba.ToString();
         texEstrella.text = estrellas.ToString();
-        Niveles.nivelseIns.SelecNivelDeBotonPlay();
-        AnimcionCorazon();
+        Niveles.nivelesIns.SelecNivelDeBotonPlay();
+        AnimacionCorazon();
     }
 
     public void SumarNivel() {
@@ -137,7 +137,7 @@ public class VistaJuego : MonoBehaviour {
         AudioAndFx.audioAndFxIns.AudioJuego();
         PlayerPrefs.SetInt("SaveEstrellaTotal", estrellasTotal);
         texNivel.text = nivel.ToString();
-        Niveles.nivelseIns.ReiniciaNivel();
+        Niveles.nivelesIns.ReiniciaNivel();
         EscenaColor.instancia.CambioColor();
     }
 
@@ -159,7 +159,7 @@ public class VistaJuego : MonoBehaviour {
             corazonHijo.transform.localScale = new Vector3(0.4995805f,0.4995805f,0.4995805f);
             corazonHijo.transform.localPosition = vidaAni.GetComponent<Transform>().localPosition;
           
-            AnimcionCorazon();
+            AnimacionCorazon();
         }
         // Only exactly zero starts game over, so values below zero do not start it again.
         if (vida == 0) {
@@ -176,7 +176,7 @@ public class VistaJuego : MonoBehaviour {
     public void VidaMas() {
         vida++;
         texVida.text = vida.ToString();
-        AnimcionCorazon();
+        AnimacionCorazon();
     }
 
     public void BombaMas() {
@@ -192,7 +192,7 @@ public class VistaJuego : MonoBehaviour {
         
     }
 
-    public void AnimcionCorazon( ) {
+    public void AnimacionCorazon( ) {
         // The animator receives the current life count.
         vidaAni.SetInteger("Peligro", vida);
     }
@@ -201,8 +201,8 @@ public class VistaJuego : MonoBehaviour {
         // Continuing keeps the current level with 2 lives.
         vida = 2;
         texVida.text = vida.ToString();
-        AnimcionCorazon();
-        Niveles.nivelseIns.ReiniciaNivel();
+        AnimacionCorazon();
+        Niveles.nivelesIns.ReiniciaNivel();
     }
 
     public void ContinuarInicio() {
@@ -220,8 +220,8 @@ public class VistaJuego : MonoBehaviour {
         checkPor = nivel / 10 + 1;
         bomba = PlayerPrefs.GetInt("SaveBombas");
         texBomba.text = bomba.ToString();
-        AnimcionCorazon();
-        Niveles.nivelseIns.ReiniciaNivel();
+        AnimacionCorazon();
+        Niveles.nivelesIns.ReiniciaNivel();
     }
 
     public void SumaEstrellas() {
