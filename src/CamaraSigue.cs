@@ -48,10 +48,9 @@ public class CamaraSigue : MonoBehaviour
 	public void ResetearPelota ()
 	{
 		pelota = GameObject.Find ("Pelota2D").transform;
-		GameObject pelotaDestroy=pelota.gameObject;
 		// Destroy is deferred to the end of the frame. The Find calls below therefore run after
 		// the old ball is gone, and following resumes 1 s later.
-		Destroy (pelotaDestroy);
+		Destroy (pelota.gameObject);
 		StartCoroutine (RetardoActiva ());
 	}
 

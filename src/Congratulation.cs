@@ -18,7 +18,7 @@ public class Congratulation : MonoBehaviour
         // again.
         for (int i = 0; i < particula.Length; i++)
         {
-            particula[i].gameObject.SetActive(false);
+            particula[i].SetActive(false);
         }
         StartCoroutine(RetardoAudio());
     }
@@ -32,7 +32,7 @@ public class Congratulation : MonoBehaviour
 
         AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, new Vector3(0, 0, 0));
         yield return new WaitForSeconds(Aleatorio);
-        particula[0].gameObject.SetActive(true);
+        particula[0].SetActive(true);
 
         Aleatorio = Random.Range(0.1f, 0.3f);
         yield return new WaitForSeconds(Aleatorio);
@@ -40,19 +40,19 @@ public class Congratulation : MonoBehaviour
 
         Aleatorio = Random.Range(0.1f, 0.3f);
         yield return new WaitForSeconds(Aleatorio);
-        particula[1].gameObject.SetActive(true);
+        particula[1].SetActive(true);
 
         AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, new Vector3(0, 0, 0));
 
         Aleatorio = Random.Range(0.1f, 0.3f);
         yield return new WaitForSeconds(Aleatorio);
-        particula[3].gameObject.SetActive(true);
+        particula[3].SetActive(true);
 
         AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, new Vector3(0, 0, 0));
 
         Aleatorio = Random.Range(0.1f, 0.3f);
         yield return new WaitForSeconds(Aleatorio);
-        particula[4].gameObject.SetActive(true);
+        particula[4].SetActive(true);
 
         Aleatorio = Random.Range(0.3f, 0.7f);
         yield return new WaitForSeconds(Aleatorio);
@@ -75,7 +75,7 @@ public class Congratulation : MonoBehaviour
 
     private void ParticulaExplosion()
     {
-        particula[numero].gameObject.SetActive(true);
+        particula[numero].SetActive(true);
     }
 
     private void DestroyRetardo()

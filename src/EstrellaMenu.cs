@@ -101,8 +101,7 @@ public class EstrellaMenu : MonoBehaviour
             PlayerPrefs.SetInt("SaveCompraVida", vidaPrecio);
             texVida.text = vidaPrecio.ToString();
 
-            int val = PlayerPrefs.GetInt("SaveVidas") + 1;
-            PlayerPrefs.SetInt("SaveVidas", val);
+            PlayerPrefs.SetInt("SaveVidas", PlayerPrefs.GetInt("SaveVidas") + 1);
             vidas.text = "" + PlayerPrefs.GetInt("SaveVidas") + "/20";
 
             VistaJuego.vistaJuegoIns.VidaMas();
@@ -135,8 +134,7 @@ public class EstrellaMenu : MonoBehaviour
             texBomba.text = bombaPrecio.ToString();
             PlayerPrefs.SetInt("SaveCompraBomba", bombaPrecio);
 
-            int val = PlayerPrefs.GetInt("SaveBombas") + 1;
-            PlayerPrefs.SetInt("SaveBombas", val);
+            PlayerPrefs.SetInt("SaveBombas", PlayerPrefs.GetInt("SaveBombas") + 1);
             bombas.text = "" + PlayerPrefs.GetInt("SaveBombas") + "/10";
 
             VistaJuego.vistaJuegoIns.BombaMas();

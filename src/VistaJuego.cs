@@ -157,7 +157,7 @@ public class VistaJuego : MonoBehaviour {
             GameObject corazonHijo = Instantiate(corazon,corazon.transform.position ,corazon.transform.rotation);
             corazonHijo.transform.SetParent(transform);
             corazonHijo.transform.localScale = new Vector3(0.4995805f,0.4995805f,0.4995805f);
-            corazonHijo.transform.localPosition = vidaAni.GetComponent<Transform>().localPosition;
+            corazonHijo.transform.localPosition = vidaAni.transform.localPosition;
           
             AnimacionCorazon();
         }
@@ -187,8 +187,8 @@ public class VistaJuego : MonoBehaviour {
     public void BombaMenos() {
         bomba--;
         texBomba.text = bomba.ToString();
-        Instantiate(bombaIns,new Vector3(texBomba.GetComponent<Transform>().position.x, 
-            texBomba.GetComponent<Transform>().position.y - 1.5f, 0), bombaIns.transform.rotation);
+        Instantiate(bombaIns,new Vector3(texBomba.transform.position.x, 
+            texBomba.transform.position.y - 1.5f, 0), bombaIns.transform.rotation);
         
     }
 
