@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The start: loads the scene, then reads lines until the end of input, printing the screen after
+/// Loads the scene, then reads lines until the end of input, printing the screen after
 /// loading and after each line.
 /// </summary>
 public static class Programa

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules and branches that the jobs rest on.
+/// The rules and branches that the game's play rests on.
 /// </summary>
 public class Reglas : Juego
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test for each job that the game does, played as the example plays it.
+/// One test for each thing the game does, played as the example plays it.
 /// </summary>
 public class Trabajos : Juego
 {
