@@ -101,7 +101,8 @@ public class EstrellaMenu : MonoBehaviour
             PlayerPrefs.SetInt("SaveCompraVida", vidaPrecio);
             texVida.text = vidaPrecio.ToString();
 
-            PlayerPrefs.SetInt("SaveVidas", PlayerPrefs.GetInt("SaveVidas") + 1);
+            int val = PlayerPrefs.GetInt("SaveVidas") + 1;
+            PlayerPrefs.SetInt("SaveVidas", val);
             vidas.text = "" + PlayerPrefs.GetInt("SaveVidas") + "/20";
 
             VistaJuego.vistaJuegoIns.VidaMas();
@@ -134,7 +135,8 @@ public class EstrellaMenu : MonoBehaviour
             texBomba.text = bombaPrecio.ToString();
             PlayerPrefs.SetInt("SaveCompraBomba", bombaPrecio);
 
-            PlayerPrefs.SetInt("SaveBombas", PlayerPrefs.GetInt("SaveBombas") + 1);
+            int val = PlayerPrefs.GetInt("SaveBombas") + 1;
+            PlayerPrefs.SetInt("SaveBombas", val);
             bombas.text = "" + PlayerPrefs.GetInt("SaveBombas") + "/10";
 
             VistaJuego.vistaJuegoIns.BombaMas();
